@@ -1,0 +1,12 @@
+/*
+ * Indicator visibility choices: All, Lock or Mod.
+ */
+namespace addleds
+{
+    public enum VisibleEnum
+    {
+        All,
+        Lock,
+        Mod
+    }
+}
