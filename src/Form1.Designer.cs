@@ -75,6 +75,8 @@ namespace addleds
             this.btnExit = new System.Windows.Forms.Button();
             this.startEverywhereCtxMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.win10AllSettingsCtxMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.languagesMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.translateMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.contextMenuStrip1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
@@ -561,6 +563,18 @@ namespace addleds
             this.win10AllSettingsCtxMenu.Size = new System.Drawing.Size(323, 26);
             this.win10AllSettingsCtxMenu.Text = "Win10 All Settings";
             // 
+            // languagesMenu
+            // 
+            this.languagesMenu.Name = "languagesMenu";
+            this.languagesMenu.Size = new System.Drawing.Size(180, 26);
+            this.languagesMenu.Text = "Languages";
+            // 
+            // translateMenu
+            // 
+            this.translateMenu.Name = "translateMenu";
+            this.translateMenu.Size = new System.Drawing.Size(180, 26);
+            this.translateMenu.Text = "Translate";
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -649,5 +663,7 @@ namespace addleds
         private System.Windows.Forms.ToolStripMenuItem classicFontCtxMenu;
         private System.Windows.Forms.ToolStripMenuItem win10AllSettingsCtxMenu;
         private System.Windows.Forms.ToolStripMenuItem startEverywhereCtxMenu;
+        internal System.Windows.Forms.ToolStripMenuItem languagesMenu;
+        internal System.Windows.Forms.ToolStripMenuItem translateMenu;
     }
 }

@@ -5,7 +5,7 @@ namespace addleds
 {
     public enum ViewTypeEnum
     {
-        Taskbar,
+        TaskBar,
         Desktop,
         Classic,
         Menu

@@ -60,6 +60,111 @@ namespace addleds.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.IO.UnmanagedMemoryStream similar to System.IO.MemoryStream.
         /// </summary>
+        internal static System.IO.UnmanagedMemoryStream actiontick {
+            get {
+                return ResourceManager.GetStream("actiontick", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Settings = Paramètres
+        ///Cancel = Annuler
+        ///Areyousure = Êtes-vous sûr ?
+        ///[rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string addleds_lang_fr {
+            get {
+                return ResourceManager.GetString("addleds_lang_fr", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Settings = הגדרות
+        ///Cancel = ביטול
+        ///Areyousure = האם אתה בטוח?
+        ///[rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string addleds_lang_he {
+            get {
+                return ResourceManager.GetString("addleds_lang_he", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Settings = Beállítások
+        ///Cancel = Mégse
+        ///Areyousure = Biztos benne?
+        ///[rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string addleds_lang_hu {
+            get {
+                return ResourceManager.GetString("addleds_lang_hu", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Settings = Impostazioni
+        ///Cancel = Annulla
+        ///Areyousure = Sei sicuro?
+        ///[rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string addleds_lang_it {
+            get {
+                return ResourceManager.GetString("addleds_lang_it", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Settings = 설정
+        ///Cancel = 취소
+        ///Areyousure = 확실합니까?
+        ///[rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string addleds_lang_kr {
+            get {
+                return ResourceManager.GetString("addleds_lang_kr", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Settings = Configurações
+        ///Cancel = Cancelar
+        ///Areyousure = Tem certeza?
+        ///[rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string addleds_lang_ptbr {
+            get {
+                return ResourceManager.GetString("addleds_lang_ptbr", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Settings = Setări
+        ///Cancel = Anulare
+        ///Areyousure = Sunteți sigur?
+        ///[rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string addleds_lang_ro {
+            get {
+                return ResourceManager.GetString("addleds_lang_ro", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Settings = Настройки
+        ///Cancel = Отмена
+        ///Areyousure = Вы уверены?
+        ///[rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string addleds_lang_ru {
+            get {
+                return ResourceManager.GetString("addleds_lang_ru", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.IO.UnmanagedMemoryStream similar to System.IO.MemoryStream.
+        /// </summary>
         internal static System.IO.UnmanagedMemoryStream beep_23 {
             get {
                 return ResourceManager.GetStream("beep_23", resourceCulture);
@@ -339,6 +444,16 @@ namespace addleds.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap en {
+            get {
+                object obj = ResourceManager.GetObject("en", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap exit {
             get {
                 object obj = ResourceManager.GetObject("exit", resourceCulture);
@@ -352,6 +467,16 @@ namespace addleds.Properties {
         internal static System.Drawing.Bitmap help {
             get {
                 object obj = ResourceManager.GetObject("help", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap helpbig {
+            get {
+                object obj = ResourceManager.GetObject("helpbig", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -87,5 +87,137 @@ namespace addleds.Properties {
                 this["darkTheme"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool onSound {
+            get {
+                return ((bool)(this["onSound"]));
+            }
+            set {
+                this["onSound"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool offSound {
+            get {
+                return ((bool)(this["offSound"]));
+            }
+            set {
+                this["offSound"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool enableHotCorners {
+            get {
+                return ((bool)(this["enableHotCorners"]));
+            }
+            set {
+                this["enableHotCorners"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool enableModItemsTaskBar {
+            get {
+                return ((bool)(this["enableModItemsTaskBar"]));
+            }
+            set {
+                this["enableModItemsTaskBar"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool enableModItemsHotCorner {
+            get {
+                return ((bool)(this["enableModItemsHotCorner"]));
+            }
+            set {
+                this["enableModItemsHotCorner"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool compactMode {
+            get {
+                return ((bool)(this["compactMode"]));
+            }
+            set {
+                this["compactMode"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool fadeInEffect {
+            get {
+                return ((bool)(this["fadeInEffect"]));
+            }
+            set {
+                this["fadeInEffect"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("3")]
+        public int hideDuration {
+            get {
+                return ((int)(this["hideDuration"]));
+            }
+            set {
+                this["hideDuration"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int viewTypeEnumInt {
+            get {
+                return ((int)(this["viewTypeEnumInt"]));
+            }
+            set {
+                this["viewTypeEnumInt"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int autoThemeEnumInt {
+            get {
+                return ((int)(this["autoThemeEnumInt"]));
+            }
+            set {
+                this["autoThemeEnumInt"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int currentLanguage {
+            get {
+                return ((int)(this["currentLanguage"]));
+            }
+            set {
+                this["currentLanguage"] = value;
+            }
+        }
     }
 }
