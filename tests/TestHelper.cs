@@ -74,8 +74,8 @@ namespace addleds.Tests
             return Field<NotifyIcon>(icon, "nfIcon").Icon;
         }
 
-        /// <summary>Answers the next modal box (a MessageBox or a dialog) that opens, from its own loop.</summary>
-        public static void AnswerNextBox(DialogResult answer, Action<Form> look = null)
+        /// <summary>Hands the next modal box (a MessageBox or a dialog) that opens to answer, from its own loop.</summary>
+        public static void WhenBoxOpens(Action<Form> answer)
         {
             Timer timer = new Timer();
             timer.Interval = 50;
@@ -85,11 +85,44 @@ namespace addleds.Tests
                 if (box != null)
                 {
                     timer.Stop();
-                    look?.Invoke(box);
-                    box.DialogResult = answer;
+                    answer(box);
                 }
             };
             timer.Start();
+        }
+
+        public static void AnswerNextBox(DialogResult answer, Action<Form> look = null)
+        {
+            WhenBoxOpens(box =>
+            {
+                look?.Invoke(box);
+                box.DialogResult = answer;
+            });
+        }
+
+        /// <summary>Types a file name into the next file dialog and presses its Save or Open button.</summary>
+        public static void AnswerNextFileDialog(string fileName)
+        {
+            WhenBoxOpens(box =>
+            {
+                All<ComboBox>(box).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+                All<Button>(box).First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            });
+        }
+
+        public static IEnumerable<T> All<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T)
+                {
+                    yield return (T)child;
+                }
+                foreach (T inner in All<T>(child))
+                {
+                    yield return inner;
+                }
+            }
         }
 
         [DllImport("libX11.so.6")]
