@@ -6,8 +6,6 @@ namespace addleds
 {
     public class FormMessage : Form
     {
-        private System.ComponentModel.IContainer components = null;
-
         private Label messageLabel = new Label();
         private FlowLayoutPanel buttonPanel = new FlowLayoutPanel();
 
@@ -45,15 +43,6 @@ namespace addleds
             {
                 fm.ShowDialog();
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
