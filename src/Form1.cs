@@ -539,7 +539,7 @@ namespace addleds
             Properties.Settings.Default.iconProfile=(int)IconClass.iconProfile;
             // The collection is rebuilt from scratch rather than updated, so it always has exactly
             // one entry per showHideList item.
-            Properties.Settings.Default.showHide.Clear();
+            Properties.Settings.Default.showHide = new System.Collections.Specialized.StringCollection();
             string logical;
             for (int i=0;i<IconClass.showHideList.Count;i++){
                 if(IconClass.showHideList[i]){

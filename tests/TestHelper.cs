@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -25,10 +24,18 @@ namespace addleds.Tests
         public static void FreshSettings()
         {
             Registry.CurrentUser.CreateSubKey(RunKey).Close();
-            Properties.Settings.Default.Reset();
-            // Mono hands back the default collection itself, which an earlier form may have changed.
-            Properties.Settings.Default.showHide = new StringCollection { "1", "1", "1", "1", "1" };
-            Properties.Settings.Default.Save();
+            // As on a new user's first run: no user.config (Mono keeps it in a folder named after
+            // the test assembly), so every setting is at its default.
+            string settingsFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            Directory.CreateDirectory(settingsFolder);
+            foreach (string file in Directory.GetFiles(settingsFolder, "user.config", SearchOption.AllDirectories))
+            {
+                if (Path.GetFileName(Path.GetDirectoryName(file)).StartsWith("addleds.Tests_"))
+                {
+                    File.Delete(file);
+                }
+            }
+            Properties.Settings.Default.Reload();
         }
 
         /// <summary>Shows a Form1 as a new process would; its timer is stopped so a test ticks it.</summary>
