@@ -28,12 +28,9 @@ namespace addleds.Tests
             // the test assembly), so every setting is at its default.
             string settingsFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             Directory.CreateDirectory(settingsFolder);
-            foreach (string file in Directory.GetFiles(settingsFolder, "user.config", SearchOption.AllDirectories))
+            foreach (string folder in Directory.GetDirectories(settingsFolder, "addleds.Tests_*", SearchOption.AllDirectories))
             {
-                if (Path.GetFileName(Path.GetDirectoryName(file)).StartsWith("addleds.Tests_"))
-                {
-                    File.Delete(file);
-                }
+                File.Delete(Path.Combine(folder, "user.config"));
             }
             Properties.Settings.Default.Reload();
         }
