@@ -18,21 +18,23 @@ namespace addleds
         public static bool getAutostartInit()
         {
             bool result = false;
-            RegistryKey registryKeyAutostart = Registry.CurrentUser.OpenSubKey(autostartRegistryPath, true);
-            object autostartValue = registryKeyAutostart.GetValue(Application.ProductName);
-
-            if (autostartValue != null)
+            using (RegistryKey registryKeyAutostart = Registry.CurrentUser.OpenSubKey(autostartRegistryPath, true))
             {
-                string executablePath = Application.ExecutablePath;
-                bool systemIsInAutostart = ((string)autostartValue).StartsWith(executablePath);
-                if (systemIsInAutostart)
+                object autostartValue = registryKeyAutostart.GetValue(Application.ProductName);
+
+                if (autostartValue != null)
                 {
-                    result = true;
-                }
-                else
-                {
-                    registryKeyAutostart.DeleteValue(Application.ProductName, false);
-                    result = false;
+                    string executablePath = Application.ExecutablePath;
+                    bool systemIsInAutostart = ((string)autostartValue).StartsWith(executablePath);
+                    if (systemIsInAutostart)
+                    {
+                        result = true;
+                    }
+                    else
+                    {
+                        registryKeyAutostart.DeleteValue(Application.ProductName, false);
+                        result = false;
+                    }
                 }
             }
             return result;
@@ -40,14 +42,16 @@ namespace addleds
 
         public static void setAutostartRegistry(bool isAutostart)
         {
-            RegistryKey registryKeyAutostart = Registry.CurrentUser.OpenSubKey(autostartRegistryPath, true);
-            if (isAutostart)
+            using (RegistryKey registryKeyAutostart = Registry.CurrentUser.OpenSubKey(autostartRegistryPath, true))
             {
-                registryKeyAutostart.SetValue(Application.ProductName, Application.ExecutablePath + autostartTag);
-            }
-            else
-            {
-                registryKeyAutostart.DeleteValue(Application.ProductName, false);
+                if (isAutostart)
+                {
+                    registryKeyAutostart.SetValue(Application.ProductName, Application.ExecutablePath + autostartTag);
+                }
+                else
+                {
+                    registryKeyAutostart.DeleteValue(Application.ProductName, false);
+                }
             }
         }
     }

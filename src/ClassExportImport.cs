@@ -83,7 +83,7 @@ namespace addleds
                         if (reader.NodeType == XmlNodeType.Element && reader.Name != RootElement)
                         {
                             string elementName = reader.Name;
-                            string elementValue = reader.ReadElementContentAsString();
+                            string elementValue = reader.ReadString();
                             switch (elementName)
                             {
                                 case enableHotCornersText:

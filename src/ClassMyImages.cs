@@ -62,7 +62,10 @@ namespace addleds
                 Bitmap bitmap = new Bitmap(image);
                 using (Graphics graphics = Graphics.FromImage(bitmap))
                 {
-                    graphics.DrawRectangle(new Pen(color), 0, 0, image.Width - 1, image.Height - 1);
+                    using (Pen pen = new Pen(color))
+                    {
+                        graphics.DrawRectangle(pen, 0, 0, image.Width - 1, image.Height - 1);
+                    }
                 }
                 return bitmap;
             }
@@ -148,11 +151,13 @@ namespace addleds
                     new float[] { R, G, B, 0, 1 }
                 });
 
-                ImageAttributes attributes = new ImageAttributes();
-                attributes.SetColorMatrix(cm);
-                gfx.DrawImage(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height),
-                                0, 0, bmp.Width, bmp.Height,
-                                GraphicsUnit.Pixel, attributes);
+                using (ImageAttributes attributes = new ImageAttributes())
+                {
+                    attributes.SetColorMatrix(cm);
+                    gfx.DrawImage(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height),
+                                    0, 0, bmp.Width, bmp.Height,
+                                    GraphicsUnit.Pixel, attributes);
+                }
             }
             return new_bmp;
         }

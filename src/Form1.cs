@@ -326,21 +326,22 @@ namespace addleds
         //
         private void autostartInit(){
             try{
-                RegistryKey reg = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-                // The value name is the product name and its data is the full executable path,
-                // matching what autostartCtxMenu_Click writes.
-                object object_path = reg.GetValue(Application.ProductName);
-                if (object_path != null)
-                {
-                    // This is an exact, case-sensitive string match. Any other stored path, even
-                    // one differing only in case, counts as moved: the entry is deleted and the
-                    // user is told.
-                    if (Application.ExecutablePath == (string)object_path)
+                using (RegistryKey reg = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true)){
+                    // The value name is the product name and its data is the full executable path,
+                    // matching what autostartCtxMenu_Click writes.
+                    object object_path = reg.GetValue(Application.ProductName);
+                    if (object_path != null)
                     {
-                        autostartCtxMenu.Checked = true;
-                    }else{
-                        reg.DeleteValue(Application.ProductName, false);
-                        MessageBox.Show(Application.ProductName + " is moved and Autostart is deleted" + Environment.NewLine + "Please check your Autostart setting (Others menu)", Application.ProductName + " Moved");
+                        // This is an exact, case-sensitive string match. Any other stored path, even
+                        // one differing only in case, counts as moved: the entry is deleted and the
+                        // user is told.
+                        if (Application.ExecutablePath == (string)object_path)
+                        {
+                            autostartCtxMenu.Checked = true;
+                        }else{
+                            reg.DeleteValue(Application.ProductName, false);
+                            MessageBox.Show(Application.ProductName + " is moved and Autostart is deleted" + Environment.NewLine + "Please check your Autostart setting (Others menu)", Application.ProductName + " Moved");
+                        }
                     }
                 }
             }catch (Exception ex){
@@ -754,13 +755,14 @@ namespace addleds
         private void autostartCtxMenu_Click(object sender, EventArgs e)
         {
             try{
-                RegistryKey reg = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-                // Checked already holds the state after the click because of CheckOnClick. Passing
-                // false to DeleteValue means a missing value is not an error.
-                if(autostartCtxMenu.Checked){
-                    reg.SetValue(Application.ProductName, Application.ExecutablePath);
-                }else{
-                    reg.DeleteValue(Application.ProductName, false);
+                using (RegistryKey reg = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true)){
+                    // Checked already holds the state after the click because of CheckOnClick. Passing
+                    // false to DeleteValue means a missing value is not an error.
+                    if(autostartCtxMenu.Checked){
+                        reg.SetValue(Application.ProductName, Application.ExecutablePath);
+                    }else{
+                        reg.DeleteValue(Application.ProductName, false);
+                    }
                 }
             }catch (Exception ex){
                 // On a registry failure the check mark still shows the new state, even though the

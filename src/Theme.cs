@@ -303,12 +303,15 @@ namespace addleds
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                 Rectangle r = new Rectangle(e.ImageRectangle.Location, e.ImageRectangle.Size);
                 r.Inflate(-2, -3);
-                e.Graphics.DrawLines(new Pen(Color.White, 2), new Point[]
-                    {
-                        new Point(r.Left, r.Bottom -     r.Height/2),
-                        new Point(r.Left + r.Width/3,   r.Bottom),
-                        new Point(r.Right,  r.Top)
-                    });
+                using (Pen pen = new Pen(Color.White, 2))
+                {
+                    e.Graphics.DrawLines(pen, new Point[]
+                        {
+                            new Point(r.Left, r.Bottom -     r.Height/2),
+                            new Point(r.Left + r.Width/3,   r.Bottom),
+                            new Point(r.Right,  r.Top)
+                        });
+                }
             }
         }
 

@@ -236,7 +236,8 @@ namespace addleds.Tests
             form = StartForm1();
 
             Assert.EndsWith(" Moved", title);
-            Assert.Empty(run.GetValueNames());
+            // Mono invalidates run once the program closes its own writable handle to the key.
+            Assert.Empty(Registry.CurrentUser.OpenSubKey(RunKey).GetValueNames());
             Assert.False(Item(form, "autostartCtxMenu").Checked);
         }
 
