@@ -162,15 +162,15 @@ namespace addleds
             // Special case if all leds and activities are hidden
             // Show the main window
             //
-            bool allHidden = false;
+            bool anyVisible = false;
             foreach (IconClass ic in icList)
             {
                 if (ic.Visible)
                 {
-                    allHidden = true;
+                    anyVisible = true;
                 }
             }
-            if (!allHidden)
+            if (!anyVisible)
             {
                 // While the setup window is open, the icons' menus are removed so the user works
                 // only through the checkboxes. btnClose_Click gives them back.
@@ -718,18 +718,18 @@ namespace addleds
             }
 
             // If all items are hidden then disable Clicked element
-            int ctxMenuprevious = 0;
+            int hiddenIcons = 0;
             for (int i = 0; i < icList.Count; i++)
             {
                 if (!icList[i].Visible)
                 {
-                    ctxMenuprevious++;
+                    hiddenIcons++;
                 }
             }
             // When exactly one icon is still visible, its checked item is disabled so the last
             // icon cannot be hidden from this menu. Example: five icons with four hidden gives 5 -
             // 4 = 1, so only that icon's item is disabled.
-            if ((icList.Count - ctxMenuprevious) == 1)
+            if ((icList.Count - hiddenIcons) == 1)
             {
                 foreach (object ddItems in showCtxMenu.DropDownItems)
                 {
