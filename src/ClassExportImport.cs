@@ -106,7 +106,7 @@ namespace addleds
                                     break;
                                 case hideDurationText:
                                     int hideDuration = int.Parse(elementValue);
-                                    if (hideDuration >= 1 && hideDuration <= 10)
+                                    if (hideDuration >= FormSettings.displayDurationMinimum && hideDuration <= FormSettings.displayDurationMaximum)
                                         savedSettings.hideDuration = hideDuration;
                                     break;
                                 case autoThemeEnumIntText:

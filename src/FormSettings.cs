@@ -540,7 +540,7 @@ namespace addleds
             nud.Width = 60;
             nud.TextAlign = HorizontalAlignment.Center;
             nud.ReadOnly = true;
-            nud.Minimum = 1;
+            nud.Minimum = displayDurationMinimum;
             nud.Maximum = displayDurationMaximum;
             nud.Value = 3;
             try

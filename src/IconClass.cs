@@ -165,15 +165,15 @@ namespace addleds
 
             if (((NotifyIcon)sender).Text == iconTextArray[(int)iconTypeEnum.NumLock])
             {
-                Form1.NativeMethods.SimulateKeyPress(0x90);
+                Form1.NativeMethods.SimulateKeyPress(Form1.NativeMethods.VK_NUMLOCK);
             }
             else if (((NotifyIcon)sender).Text ==iconTextArray[(int)iconTypeEnum.CapsLock])
             {
-                Form1.NativeMethods.SimulateKeyPress(0x14);
+                Form1.NativeMethods.SimulateKeyPress(Form1.NativeMethods.VK_CAPITAL);
             }
             else if (((NotifyIcon)sender).Text == iconTextArray[(int)iconTypeEnum.ScrollLock])
             {
-                Form1.NativeMethods.SimulateKeyPress(0x91);
+                Form1.NativeMethods.SimulateKeyPress(Form1.NativeMethods.VK_SCROLL);
             }
         }
 
