@@ -78,7 +78,7 @@ namespace addleds
             MinimumSize = Size;
             MaximumSize = new Size(Width + 200, Height + 100);
 
-            Padding = new Padding(displayDurationMaximum);
+            Padding = new Padding(10);
             exitButton.Click += ExitButton_Click;
 
             toolTip.InitialDelay = 200;
@@ -220,7 +220,6 @@ namespace addleds
             tlp.Dock = DockStyle.Fill;
             tlp.ColumnCount = 2;
             tlp.RowCount = 1;
-            tlp.CellBorderStyle = borderStyle;
             tlp.Enabled = ClassKey.activated;
             for (int i = 0; i < tlp.ColumnCount; i++)
             {
@@ -283,8 +282,6 @@ namespace addleds
             gb.Dock = DockStyle.Fill;
             gb.Text = LangClass.getTextFromDict("Others");
             tableLayoutPanelMain.Controls.Add(gb);
-
-            Enum.GetValues(typeof(ModButtonEnum));
 
             TableLayoutPanel tlp = new TableLayoutPanel();
             tlp.CellBorderStyle = borderStyle;
@@ -366,7 +363,7 @@ namespace addleds
             try
             {
                 Size sz = TextRenderer.MeasureText(toolTip.GetToolTip(e.AssociatedControl), tableLayoutPanelMain.Font, new Size(300, int.MaxValue), TextFormatFlags.WordBreak);
-                e.ToolTipSize = new Size(sz.Width + displayDurationMaximum, sz.Height + 15);
+                e.ToolTipSize = new Size(sz.Width + 10, sz.Height + 15);
             }
             catch
             {
@@ -637,16 +634,16 @@ namespace addleds
                     return;
                 }
 
-                CheckBox rb = (CheckBox)sender;
-                ModButtonEnum vte = (ModButtonEnum)rb.Tag;
+                CheckBox cb = (CheckBox)sender;
+                ModButtonEnum mbe = (ModButtonEnum)cb.Tag;
 
-                switch (vte)
+                switch (mbe)
                 {
                     case ModButtonEnum.TaskBar:
-                        savedSettings.enableModItemsTaskBar = rb.Checked;
+                        savedSettings.enableModItemsTaskBar = cb.Checked;
                         break;
                     case ModButtonEnum.HotCorner:
-                        savedSettings.enableModItemsHotCorner = rb.Checked;
+                        savedSettings.enableModItemsHotCorner = cb.Checked;
                         break;
                 }
                 savedSettings.Save();
