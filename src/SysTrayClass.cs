@@ -171,7 +171,7 @@ namespace addleds
                     {
                         IntPtr hSrcDC = gsrc.GetHdc();
                         IntPtr hDC = gdest.GetHdc();
-                        int retval = BitBlt(hDC, 0, 0, 1, 1, hSrcDC, location.X, location.Y, (int)CopyPixelOperation.SourceCopy);
+                        BitBlt(hDC, 0, 0, 1, 1, hSrcDC, location.X, location.Y, (int)CopyPixelOperation.SourceCopy);
                         // Each GetHdc is paired with a ReleaseHdc before the bitmap is read and
                         // the Graphics objects are disposed.
                         gdest.ReleaseHdc();
@@ -182,20 +182,20 @@ namespace addleds
             }
             return result;
         }
-        public static TaskBarColorStruct getTaskBarColorStruct(object colorOject = null)
+        public static TaskBarColorStruct getTaskBarColorStruct(object colorObject = null)
         {
             Color temp;
 
             // With no argument the pixel two pixels in from the cached taskbar corner is sampled,
             // so refreshTrayRectangles must have run; an argument must be a boxed Color, or the
             // cast throws.
-            if (colorOject == null)
+            if (colorObject == null)
             {
                 temp = SysTrayClass.GetColorAt(new Point(ShellTrayWndRectangle.Location.X + win11TaskBarBorder, ShellTrayWndRectangle.Location.Y + win11TaskBarBorder));
             }
             else
             {
-                temp = (Color)colorOject;
+                temp = (Color)colorObject;
             }
 
             TaskBarColorStruct result = new TaskBarColorStruct();

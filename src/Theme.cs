@@ -65,7 +65,7 @@ namespace addleds
             Font font = SystemFonts.MenuFont;
             try
             {
-                FontStyle style = (FontStyle)SystemFonts.MenuFont.Style;
+                FontStyle style = SystemFonts.MenuFont.Style;
 
                 if (style != FontStyle.Bold)
                 {
