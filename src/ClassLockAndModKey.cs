@@ -29,7 +29,7 @@ namespace addleds
         private const int VK_APPS = 0X5D;
         private const int VK_PAUSE = 0x13;
         public const int labelHeight = 32;
-        public const int pictureBoxPixel = VK_CAPITAL;
+        public const int pictureBoxPixel = 20;
 
         private static Properties.Settings savedSettings = Properties.Settings.Default;
 
